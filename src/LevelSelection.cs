@@ -671,6 +671,10 @@ public class LevelSelection : MonoBehaviour {
         {
             Application.LoadLevel("GamePlay2");
         }
+        if (LevelNo >= 21 && LevelNo <= 30)
+        {
+            Application.LoadLevel("GamePlay3");
+        }
        
         
     }

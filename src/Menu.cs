@@ -124,7 +124,7 @@ public class Menu : MonoBehaviour {
 
 	public void Map () {
 		Play_Sound ();
-		SceneManager.LoadScene ("Mission Selection");
+		SceneManager.LoadScene ("MissionSelection");
 	}
 
 	public void Setting () {

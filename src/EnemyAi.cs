@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class EnemyAi : MonoBehaviour {
+	public static bool health;
+}
