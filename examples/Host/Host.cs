@@ -43,32 +43,30 @@ public static class Host {
 
 	public static void Do (string line) {
 		var words = line.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-		var arg = words.Length == 2 ? words[1] : null;
 		var command = words.Length == 0 ? "" : words[0];
-		if (command == "show" && words.Length == 1) {
-			Show ();
-			return;
-		}
-		if (command == "fire" && words.Length == 1) {
-			if (Gun.Clip > 0)
-				Gun.Clip--;
-			Frame ();
-			return;
-		}
-		if (arg == null) {
+		var arg = words.Length == 2 ? words[1] : null;
+		if (words.Length > 2 || (arg == null) != (command == "show" || command == "fire")) {
 			Console.WriteLine ("unknown command: " + line);
 			return;
 		}
 		switch (command) {
+		case "show":
+			Show ();
+			return;
+		case "fire":
+			if (Gun.Clip > 0)
+				Gun.Clip--;
+			break;
 		case "click":
-			var script = Engine.objects.SelectMany (o => o.GetComponents<MonoBehaviour> ())
-				.FirstOrDefault (s => s.GetType ().GetMethod (arg, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes) != null);
-			if (script == null) {
+			var button = Engine.objects.SelectMany (o => o.GetComponents<MonoBehaviour> ())
+				.Select (s => new { script = s, method = s.GetType ().GetMethod (arg, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, Type.EmptyTypes) })
+				.FirstOrDefault (b => b.method != null);
+			if (button == null) {
 				Console.WriteLine ("no button " + arg + " here");
 				return;
 			}
 			try {
-				script.GetType ().GetMethod (arg, Type.EmptyTypes).Invoke (script, null);
+				button.method.Invoke (button.script, null);
 			} catch (TargetInvocationException e) {
 				Console.Error.WriteLine (e.InnerException);
 			}
