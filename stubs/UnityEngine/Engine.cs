@@ -51,6 +51,7 @@ namespace UnityEngine {
 			}
 			foreach (var b in live.Where (b => b.enabled && b.gameObject.activeInHierarchy))
 				b.Call ("Update");
+			routines.RemoveAll (r => r.owner.gameObject.destroyed);
 			foreach (var r in routines.ToList ())
 				if (r.frame < frame && clock >= r.due)
 					r.Step ();
@@ -79,7 +80,6 @@ namespace UnityEngine {
 		static void Remove (GameObject o) {
 			o.destroyed = true;
 			objects.Remove (o);
-			routines.RemoveAll (r => r.owner.gameObject.destroyed);
 			foreach (var c in o.transform.children.ToList ())
 				Remove (c.gameObject);
 		}
