@@ -273,7 +273,7 @@ public class GameManger : MonoBehaviour
 			player2.transform.rotation = Quaternion.Euler (angle);
 			lv14.SetActive (true);
 			totalEnemyText.text = string.Empty+5.ToString ();
-			TotleBullets.text = string.Empty+45.ToString ();
+			TotleBullets.text = string.Empty+25.ToString ();
 			Gun.Clip = 25;
 		}
 
@@ -726,51 +726,51 @@ public class GameManger : MonoBehaviour
 					
 					}
 					
-					else if (LevelSelection.LevelNo == 11) {
+					else if (LevelSelection.LevelNo == 11 || LevelSelection.LevelNo == 21) {
 						coins = 100;
 						gold = 20;
 						cash = 30;
-					} else if (LevelSelection.LevelNo == 12) {
+					} else if (LevelSelection.LevelNo == 12 || LevelSelection.LevelNo == 22) {
 						coins = 120;
 						gold = 30;
 						cash = 40;
 						
-					} else if (LevelSelection.LevelNo == 13) {
+					} else if (LevelSelection.LevelNo == 13 || LevelSelection.LevelNo == 23) {
 						coins = 150;
 						gold = 40;
 						cash = 50;
 						
-					} else if (LevelSelection.LevelNo == 14) {
+					} else if (LevelSelection.LevelNo == 14 || LevelSelection.LevelNo == 24) {
 						coins = 200;
 						gold = 50;
 						cash = 60;
 						
-					} else if (LevelSelection.LevelNo == 15) {
+					} else if (LevelSelection.LevelNo == 15 || LevelSelection.LevelNo == 25) {
 						coins = 250;
 						gold = 60;
 						cash = 70;
 						
-					} else if (LevelSelection.LevelNo == 16) {
+					} else if (LevelSelection.LevelNo == 16 || LevelSelection.LevelNo == 26) {
 						coins = 300;
 						gold = 70;
 						cash = 80;
 						
-					} else if (LevelSelection.LevelNo == 17) {
+					} else if (LevelSelection.LevelNo == 17 || LevelSelection.LevelNo == 27) {
 						coins = 350;
 						gold = 80;
 						cash = 90;
 						
-					} else if (LevelSelection.LevelNo == 18) {
+					} else if (LevelSelection.LevelNo == 18 || LevelSelection.LevelNo == 28) {
 						coins = 400;
 						gold = 90;
 						cash = 100;
 						
-					} else if (LevelSelection.LevelNo == 19) {
+					} else if (LevelSelection.LevelNo == 19 || LevelSelection.LevelNo == 29) {
 						coins = 450;
 						gold = 100;
 						cash = 110;
 						
-					} else if (LevelSelection.LevelNo == 20) {
+					} else if (LevelSelection.LevelNo == 20 || LevelSelection.LevelNo == 30) {
 						coins = 500;
 						gold = 110;
 						cash = 120;
@@ -803,8 +803,8 @@ public void next(){
 
 			Application.LoadLevel ("Levels1");
 			
-			ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
-		} else if	(LevelSelection.LevelNo >= 11 && LevelSelection.LevelNo <= 20 ) {
+			Play_Sound ();
+		} else if	(LevelSelection.LevelNo >= 11 && LevelSelection.LevelNo <= 30 ) {
 			Application.LoadLevel ("Levels2");
 			Play_Sound ();
 		}

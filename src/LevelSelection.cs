@@ -103,7 +103,7 @@ public class LevelSelection : MonoBehaviour {
             AdsManager.Instance.BackPress1();
         }
 
-        if (Counter == 0)
+        if (Counter == 0 && !Instruction.activeInHierarchy)
         {
             Panel1.SetActive(true);
             Panel2.SetActive(false);
@@ -113,7 +113,7 @@ public class LevelSelection : MonoBehaviour {
 
 
         }
-        if (Counter == 1)
+        if (Counter == 1 && !Instruction.activeInHierarchy)
         {
             Panel2.SetActive(true);
             Panel1.SetActive(false);
@@ -122,7 +122,7 @@ public class LevelSelection : MonoBehaviour {
             LeftArrow.SetActive(true);
 
         }
-        if (Counter == 2)
+        if (Counter == 2 && !Instruction.activeInHierarchy)
         {
             Panel3.SetActive(true);
             Panel1.SetActive(false);
@@ -520,6 +520,7 @@ public class LevelSelection : MonoBehaviour {
         Instruction.SetActive(true);
         Panel1.SetActive(false);
         Panel2.SetActive(false);
+        Panel3.SetActive(false);
         LevelNo = 21;
         Play_Sound();
 
@@ -532,6 +533,7 @@ public class LevelSelection : MonoBehaviour {
         Instruction.SetActive(true);
         Panel1.SetActive(false);
         Panel2.SetActive(false);
+        Panel3.SetActive(false);
         LevelNo = 22;
         Play_Sound();
 
@@ -544,6 +546,7 @@ public class LevelSelection : MonoBehaviour {
         Instruction.SetActive(true);
         Panel1.SetActive(false);
         Panel2.SetActive(false);
+        Panel3.SetActive(false);
         LevelNo = 23;
         Play_Sound();
 
@@ -556,6 +559,7 @@ public class LevelSelection : MonoBehaviour {
         Instruction.SetActive(true);
         Panel1.SetActive(false);
         Panel2.SetActive(false);
+        Panel3.SetActive(false);
         LevelNo = 24;
         Play_Sound();
 
@@ -568,6 +572,7 @@ public class LevelSelection : MonoBehaviour {
         Instruction.SetActive(true);
         Panel1.SetActive(false);
         Panel2.SetActive(false);
+        Panel3.SetActive(false);
         LevelNo = 25;
         Play_Sound();
 
@@ -580,6 +585,7 @@ public class LevelSelection : MonoBehaviour {
         Instruction.SetActive(true);
         Panel1.SetActive(false);
         Panel2.SetActive(false);
+        Panel3.SetActive(false);
         LevelNo = 26;
         Play_Sound();
 
@@ -592,6 +598,7 @@ public class LevelSelection : MonoBehaviour {
         Instruction.SetActive(true);
         Panel1.SetActive(false);
         Panel2.SetActive(false);
+        Panel3.SetActive(false);
         LevelNo = 27;
         Play_Sound();
 
@@ -604,6 +611,7 @@ public class LevelSelection : MonoBehaviour {
         Instruction.SetActive(true);
         Panel1.SetActive(false);
         Panel2.SetActive(false);
+        Panel3.SetActive(false);
         LevelNo = 28;
         Play_Sound();
 
@@ -616,6 +624,7 @@ public class LevelSelection : MonoBehaviour {
         Instruction.SetActive(true);
         Panel1.SetActive(false);
         Panel2.SetActive(false);
+        Panel3.SetActive(false);
         LevelNo = 29;
         Play_Sound();
 
@@ -628,6 +637,7 @@ public class LevelSelection : MonoBehaviour {
         Instruction.SetActive(true);
         Panel1.SetActive(false);
         Panel2.SetActive(false);
+        Panel3.SetActive(false);
         LevelNo = 30;
         Play_Sound();
 

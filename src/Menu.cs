@@ -71,10 +71,10 @@ public class Menu : MonoBehaviour {
 
 	void Update () {
 		// The Android back button reports as Escape, so it opens the same exit prompt as exited().
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape)) {
 			exitPanel.SetActive (true);
 			buttons.SetActive (false);
-			ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+			Play_Sound ();
 			AdsManager.Instance.ShowLevelPauseCompleteQuitAds (AdsTypeAndDefaultSetting.Quit);
 
 		}

@@ -9,14 +9,20 @@ public class PlayerDamange : MonoBehaviour {
 	
 	private Color PainColor = new Color(0.221f,0f,0f,0.44f);
 
+	private float lastHealth = 1f;
+
 	void Start ()
 	{
 	}
 	// Update is called once per frame
 	void Update ()
 	{
-		// Every frame spawns a copy that fades PainColor over 0.75 seconds.
-		GameObject painObj = Instantiate(painFadeObj) as GameObject;
-		painObj.GetComponent<PainFade>().FadeIn(PainColor, painTexture, 0.75f);
+		// Every frame in which the player loses health spawns a copy that fades PainColor over 0.75 seconds.
+		if (GameManger.health < lastHealth)
+		{
+			GameObject painObj = Instantiate(painFadeObj) as GameObject;
+			painObj.GetComponent<PainFade>().FadeIn(PainColor, painTexture, 0.75f);
+		}
+		lastHealth = GameManger.health;
 	}
 }

@@ -84,6 +84,12 @@ public class JobTests {
 		Do ("click no");
 		Assert.False (Shown ("exitPanel"));
 		Assert.True (Shown ("buttons"));
+		Engine.keys.Add (KeyCode.Escape);
+		var held = Do ("wait 0.1");
+		Engine.keys.Clear ();
+		Assert.Single (held.Split ('\n').Where (l => l.StartsWith ("ad: ShowLevelPauseCompleteQuitAds")));
+		Assert.Single (held.Split ('\n').Where (l => l.StartsWith ("play a clip")));
+		Do ("click no");
 		Do ("click exited");
 		Assert.True (Shown ("exitPanel"));
 		Assert.Contains ("quit", Do ("click yes"));
@@ -201,6 +207,7 @@ public class JobTests {
 		Do ("click lv1");
 		Assert.False (Shown ("l2"));
 		Assert.True (Shown ("Text1") && Shown ("Instruction"));
+		Assert.False (Shown ("Panel1"));
 		var said = Do ("click Go");
 		Assert.Contains ("ad: ShowFacebookInterstitial", said);
 		Assert.True (Shown ("loading"));
@@ -211,6 +218,8 @@ public class JobTests {
 		Start (ToLevels1);
 		var links = Do ("click Add_CounterWar", "click Add_CombatShooter");
 		Assert.Equal (2, links.Split ('\n').Count (l => l.StartsWith ("open URL")));
+		Do ("click CounterRight", "click CounterRight", "click lv21");
+		Assert.False (Shown ("Panel3"));
 		Do ("click back");
 		Assert.Equal ("MissionSelection", Engine.scene);
 		Start (ToLevels1);
@@ -249,6 +258,12 @@ public class JobTests {
 		Assert.Equal (100, PlayerPrefs.GetInt ("Totalcoin"));
 		Assert.False (Shown ("l2"));
 		Assert.True (Shown ("l3"));
+		Start (ToLevel (25));
+		Do (Enumerable.Repeat ("destroy Enemy", 31).ToArray ());
+		Do ("wait 1");
+		Assert.Equal (250, PlayerPrefs.GetInt ("Totalcoin"));
+		Assert.Equal (60, PlayerPrefs.GetInt ("Totalgold"));
+		Assert.Equal (70, PlayerPrefs.GetInt ("Totalcash"));
 	}
 
 	[Fact]
@@ -278,6 +293,9 @@ public class JobTests {
 		Assert.Equal (10, Gun.Clip);
 		Do ("click next");
 		Assert.Equal ("Levels1", Engine.scene);
+		Start (ToLevel (21));
+		Do ("click next");
+		Assert.Equal ("Levels2", Engine.scene);
 		Start (ToLevel (1));
 		Do ("click home");
 		Assert.Equal ("Loading", Engine.scene);
@@ -304,9 +322,11 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void PainFlashCopiesFadeAndDestroyThemselves () {
+	public void PainFlashCopiesFadeWhileHurtAndDestroyThemselves () {
 		Start (ToLevel (1));
-		Do ("wait 2");
+		Do ("wait 1");
+		Assert.DoesNotContain (Engine.objects, o => o.name == "painFade(Clone)");
+		Do ("enter EnemyZone", "wait 2");
 		var copies = Engine.objects.Where (o => o.name == "painFade(Clone)").Select (o => o.GetComponent<GUITexture> ()).ToList ();
 		var pain = GameObject.Find ("Player").GetComponent<PlayerDamange> ().painTexture;
 		Assert.InRange (copies.Count, 44, 47);

@@ -13,6 +13,7 @@ namespace UnityEngine {
 		public static string scene;
 		public static readonly List<GameObject> objects = new List<GameObject> ();
 		public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode> ();
+		internal static readonly HashSet<KeyCode> held = new HashSet<KeyCode> ();
 		public static bool quit;
 
 		internal static double clock;
@@ -58,6 +59,8 @@ namespace UnityEngine {
 			foreach (var o in doomed)
 				Remove (o);
 			doomed.Clear ();
+			held.Clear ();
+			held.UnionWith (keys);
 			if (pending == null)
 				return false;
 			Load (pending);
@@ -128,6 +131,10 @@ namespace UnityEngine {
 	public static class Input {
 		public static bool GetKey (KeyCode key) {
 			return Engine.keys.Contains (key);
+		}
+
+		public static bool GetKeyDown (KeyCode key) {
+			return Engine.keys.Contains (key) && !Engine.held.Contains (key);
 		}
 	}
 
