@@ -9,7 +9,7 @@ public class GameManger : MonoBehaviour
 	private Rigidbody player;
 	public GameObject player2;
 	public AudioClip click;
-	GameObject ausioSource;
+	GameObject audioSource;
 
 	private GameObject[] bottlerCounter;
 
@@ -459,7 +459,7 @@ public class GameManger : MonoBehaviour
 
 	// Update is called once per frame
 	void Update () {
-		ausioSource = GameObject.Find ("Click");
+		audioSource = GameObject.Find ("Click");
 		print (GunSeletion.Guncounter);
 
 		prefabScorercoins = PlayerPrefs.GetInt ("Totalcoin");
@@ -919,7 +919,7 @@ Time.timeScale = 0f;
 
 	public void Play_Sound(){
 		if (PlayerPrefs.GetInt ("sound", 1) == 1 ) {
-			ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+			audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		}
 
 	}

@@ -41,7 +41,7 @@ public class GunSeletion : MonoBehaviour {
     public GameObject Pleasebuy;
     int counter;
     public AudioClip click;
-    GameObject ausioSource;
+    GameObject audioSource;
     GameObject letshunting;
     public static int Guncounter;
     bool anmatn;
@@ -78,7 +78,7 @@ public class GunSeletion : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
         letshunting = GameObject.FindGameObjectWithTag("hunt");
         if (anmatn == false)
         {
@@ -437,7 +437,7 @@ public class GunSeletion : MonoBehaviour {
     {
         if (PlayerPrefs.GetInt("sound", 1) == 1)
         {
-            ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+            audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         }
     }
 }

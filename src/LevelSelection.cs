@@ -55,7 +55,7 @@ public class LevelSelection : MonoBehaviour {
     public AudioSource Music;
     public AudioClip click;
 
-    GameObject ausioSource;
+    GameObject audioSource;
     static LevelSelection instance;
     public static LevelSelection Instance
     {
@@ -95,7 +95,7 @@ public class LevelSelection : MonoBehaviour {
     // Update is called once per frame
     void Update()
     {
-        ausioSource = GameObject.Find("Click");
+        audioSource = GameObject.Find("Click");
         if (Input.GetKey(KeyCode.Escape))
         {
             Application.LoadLevel("Menu");
@@ -723,7 +723,7 @@ public class LevelSelection : MonoBehaviour {
     {
         if (PlayerPrefs.GetInt("sound", 1) == 1)
         {
-            ausioSource.GetComponent<AudioSource>().PlayOneShot(click);
+            audioSource.GetComponent<AudioSource>().PlayOneShot(click);
         }
     }
 }

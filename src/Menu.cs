@@ -16,7 +16,7 @@ public class Menu : MonoBehaviour {
 
 	public GameObject musicOff;
 	public AudioClip click;
-	GameObject ausioSource;
+	GameObject audioSource;
 
 	public AudioSource Sound;
 
@@ -43,7 +43,7 @@ public class Menu : MonoBehaviour {
 		}
 
 		// Play_Sound and Update need a scene object named "Click" that carries an AudioSource.
-		ausioSource = GameObject.Find ("Click");
+		audioSource = GameObject.Find ("Click");
 
 		// A missing "music" key reads as 1, so music defaults on; values other than 0 or 1 match
 		// neither branch, leaving the toggles as placed in the scene.
@@ -192,7 +192,7 @@ public class Menu : MonoBehaviour {
 
 	public void Play_Sound () {
 		if (PlayerPrefs.GetInt ("sound", 1) == 1) {
-			ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+			audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		}
 	}
 }

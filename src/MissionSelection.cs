@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class MissionSelection : MonoBehaviour {
 
-	GameObject ausioSource;
+	GameObject audioSource;
 	public AudioClip click;
 	public AudioSource Sound;
 	public AudioSource Music;
@@ -45,7 +45,7 @@ public class MissionSelection : MonoBehaviour {
 
 	void Update () {
 
-		ausioSource = GameObject.Find("Click");
+		audioSource = GameObject.Find("Click");
 
 	}
 
@@ -81,7 +81,7 @@ public class MissionSelection : MonoBehaviour {
 	public void Play_Sound()
 	{
 		if (PlayerPrefs.GetInt ("sound",1) == 1) {
-			ausioSource.GetComponent<AudioSource> ().PlayOneShot (click);
+			audioSource.GetComponent<AudioSource> ().PlayOneShot (click);
 		}
 	}
 }
