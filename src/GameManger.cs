@@ -11,7 +11,7 @@ public class GameManger : MonoBehaviour
 	public AudioClip click;
 	GameObject audioSource;
 
-	private GameObject[] bottlerCounter;
+	private GameObject[] enemies;
 
 	public Text remainingEnemy,totalEnemyText;
 	public Text RemaingBullets,TotleBullets;
@@ -467,12 +467,12 @@ public class GameManger : MonoBehaviour
 		prefabScorergold = PlayerPrefs.GetInt ("Totalgold");
 		Health.fillAmount = health;
 
-		bottlerCounter = GameObject.FindGameObjectsWithTag ("Enemy");
-		remainingEnemy.text = string.Empty + bottlerCounter.Length.ToString ();
+		enemies = GameObject.FindGameObjectsWithTag ("Enemy");
+		remainingEnemy.text = string.Empty + enemies.Length.ToString ();
 		RemaingBullets.text = string.Empty + Gun.Clip.ToString ();
-		print (bottlerCounter.Length);
+		print (enemies.Length);
 
-		if (bottlerCounter.Length == 0 && Gun.Clip >= 1) {
+		if (enemies.Length == 0 && Gun.Clip >= 1) {
 
 		
 	
@@ -487,20 +487,20 @@ public class GameManger : MonoBehaviour
 
 	
 
-		if (Gun.Clip == 0 && bottlerCounter.Length >= 1 && (Health.fillAmount > 0)) {
+		if (Gun.Clip == 0 && enemies.Length >= 1 && (Health.fillAmount > 0)) {
 
 			Invoke ("checker", 1);
 
 
 		}
 
-		if (Gun.Clip > 0 && bottlerCounter.Length >= 1 && (Health.fillAmount == 0)) {
+		if (Gun.Clip > 0 && enemies.Length >= 1 && (Health.fillAmount == 0)) {
 
 			Invoke ("checker", 1);
 
 
 		}	
-		if (Gun.Clip == 0 && bottlerCounter.Length == 0 ) {
+		if (Gun.Clip == 0 && enemies.Length == 0 ) {
 
 			uiButtons.SetActive (false);
 
