@@ -44,7 +44,7 @@ public class GunSeletion : MonoBehaviour {
     GameObject audioSource;
     GameObject letshunting;
     public static int Guncounter;
-    bool anmatn;
+    bool animationStopped;
     public AudioSource Sound;
     public AudioSource Music;
     static GunSeletion instance;
@@ -56,7 +56,7 @@ public class GunSeletion : MonoBehaviour {
     void Start () {
         instance = this;
         counter = 1;
-        anmatn = false;
+        animationStopped = false;
         m4bool = false;
         m5bool = false;
         ak47bool = false;
@@ -80,7 +80,7 @@ public class GunSeletion : MonoBehaviour {
 
         audioSource = GameObject.Find("Click");
         letshunting = GameObject.FindGameObjectWithTag("hunt");
-        if (anmatn == false)
+        if (animationStopped == false)
         {
             if (Buybtn.activeInHierarchy == false)
             {
@@ -231,7 +231,7 @@ public class GunSeletion : MonoBehaviour {
     public void Buyguns()
     {
         print("oooooooooooo");
-        anmatn = true;
+        animationStopped = true;
         Play_Sound();
         if (M70panel.activeInHierarchy == true && PlayerPrefs.GetInt("M4") != 1)
         {
@@ -307,7 +307,7 @@ public class GunSeletion : MonoBehaviour {
     public void buyCoin()
     {
         letshunting.GetComponent<Animator>().enabled = false;
-        anmatn = true;
+        animationStopped = true;
         Play_Sound();
         BuyCoinPanel.SetActive(true);
         UnabletoBuyPanel.SetActive(false);
@@ -324,7 +324,7 @@ public class GunSeletion : MonoBehaviour {
 
     public void buyGold()
     {
-        anmatn = true;
+        animationStopped = true;
         letshunting.GetComponent<Animator>().enabled = false;
         Play_Sound();
         BuyGoldPanel.SetActive(true);
@@ -333,7 +333,7 @@ public class GunSeletion : MonoBehaviour {
 
     public void BackbuyCoin()
     {
-        anmatn = false;
+        animationStopped = false;
         Play_Sound();
         BuyCoinPanel.SetActive(false);
         BuyGoldPanel.SetActive(false);
@@ -396,14 +396,14 @@ public class GunSeletion : MonoBehaviour {
     public void Converter()
     {
         converterpanel.SetActive(true);
-        anmatn = true;
+        animationStopped = true;
         Play_Sound();
     }
 
     public void Converterback()
     {
         converterpanel.SetActive(false);
-        anmatn = false;
+        animationStopped = false;
         AdsManager.Instance.BackPress1();
         Play_Sound();
     }
