@@ -355,8 +355,7 @@ public class GunSeletion : MonoBehaviour {
             cashamount = cashamount * 4;
             coinamount = coinamount + cashamount;
             PlayerPrefs.SetInt("Totalcoin", coinamount);
-            int a = 0;
-            PlayerPrefs.SetInt("Totalcash", a);
+            PlayerPrefs.SetInt("Totalcash", 0);
             converterpanel.SetActive(false);
             StartCoroutine("wait2");
         }
@@ -380,8 +379,7 @@ public class GunSeletion : MonoBehaviour {
             Goldamount = Goldamount * 20;
             coinamount = coinamount + Goldamount;
             PlayerPrefs.SetInt("Totalcoin", coinamount);
-            int a = 0;
-            PlayerPrefs.SetInt("Totalgold", a);
+            PlayerPrefs.SetInt("Totalgold", 0);
             converterpanel.SetActive(false);
             StartCoroutine("wait2");
         }
