@@ -20,7 +20,7 @@ public class PlayerDamange : MonoBehaviour {
 		// Every frame in which the player loses health spawns a copy that fades PainColor over 0.75 seconds.
 		if (GameManger.health < lastHealth)
 		{
-			GameObject painObj = Instantiate(painFadeObj) as GameObject;
+			GameObject painObj = Instantiate(painFadeObj);
 			painObj.GetComponent<PainFade>().FadeIn(PainColor, painTexture, 0.75f);
 		}
 		lastHealth = GameManger.health;
