@@ -8,10 +8,6 @@ public class Trigger : MonoBehaviour
 
     int counter = 1;
 
-    public Trigger()
-    {
-    }
-
     void Start()
     {        
     }
