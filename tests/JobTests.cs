@@ -7,7 +7,7 @@ using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
-// One test a job of ../shared/JOBS.md, each through the start's scenes and typed commands.
+// One test for each job the game offers, each through the start's scenes and typed commands.
 public class JobTests {
 	static StringWriter output;
 
